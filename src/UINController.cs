@@ -162,6 +162,12 @@ public class UINController : MonoBehaviour {
 
 	public void OnSteeringControlClick()
 	{
+		GamePlayValues.isButtonsConrtol = false;
+		GamePlayValues.isSteeringConrtol = true;
+		GamePlayValues.isAccelerometerConrtol = false;
+
+		GameObject.Find("Buttons").gameObject.GetComponent<Button>().interactable = true;
+		GameObject.Find("Accelerometer").gameObject.GetComponent<Button>().interactable = true;
 	}
 	
 	public void OnAccelerometerControlClick()
