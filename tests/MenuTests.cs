@@ -57,6 +57,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void VehicleSelectionWrapsAndHidesNextForALockedCar()
 	{
+		PlayerPrefs.SetInt("GameScore", 2999);
 		Scenes.Open("UIVehicleSelection");
 		var selection = Script<VehicleSelection>();
 		selection.ShowNext();

@@ -167,6 +167,8 @@ public class RaceTests : GameTest
 		Assert.True(GamePlayValues.isSteeringConrtol && !GamePlayValues.isButtonsConrtol && Pressable("Buttons") && Pressable("Accelerometer"));
 		ui.OnAccelerometerControlClick();
 		Assert.True(GamePlayValues.isAccelerometerConrtol && !GamePlayValues.isSteeringConrtol && Pressable("Buttons") && !Pressable("Accelerometer"));
+		ui.OnSteeringControlClick();
+		Assert.True(GamePlayValues.isSteeringConrtol && !GamePlayValues.isAccelerometerConrtol && Pressable("Buttons") && Pressable("Accelerometer"));
 	}
 
 	[Fact]
