@@ -33,21 +33,22 @@ public class TimeController : MonoBehaviour
     }
     void Update()
     {
-        // Minutes and seconds are compared separately against the thresholds, not as a total time.
-        if(GamePlayValues.islevelCompleted && minuites >= threeStarMins && secondsRemaining >= threeStarSeconds)
+        // The time left and the thresholds are compared as totals in seconds.
+        float timeLeft = minuites * 60 + secondsRemaining;
+        if(GamePlayValues.islevelCompleted && timeLeft >= threeStarMins * 60 + threeStarSeconds)
         {
             //three stars
             PlayerPrefs.SetInt("GameScore", scoreValue + 300);
             Debug.Log("3Stars   "+scoreValue);
         }
-        if (GamePlayValues.islevelCompleted && minuites >= twoStarMins && minuites <= threeStarMins&&secondsRemaining>=twoStarSeconds && secondsRemaining <=threeStarSeconds)
+        if (GamePlayValues.islevelCompleted && timeLeft >= twoStarMins * 60 + twoStarSeconds && timeLeft < threeStarMins * 60 + threeStarSeconds)
         {
             Debug.Log("2Stars");
             PlayerPrefs.SetInt("GameScore", scoreValue + 200);
             // Two stars grey out star3; one star greys out star2 and star3.
             star3.color = Color.gray;
         }
-        if (GamePlayValues.islevelCompleted && minuites <= twoStarMins && secondsRemaining <=twoStarSeconds)
+        if (GamePlayValues.islevelCompleted && timeLeft <= twoStarMins * 60 + twoStarSeconds)
         {
             PlayerPrefs.SetInt("GameScore", scoreValue + 100);
             Debug.Log("1 Star");

@@ -23,7 +23,7 @@ public class UICameraSwipe : MonoBehaviour {
 			FirstTime=true;
 		}
 
-		for(int i=0;i<Input.touchCount;i++)
+		for(int i=0;i<Input.touchCount && i<1;i++)
 		{
 			// On the first frame of a touch, start from vehicle 0's current yaw so the turn
 			// continues from where it stands.

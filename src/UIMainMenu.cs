@@ -35,7 +35,7 @@ public class UIMainMenu : MonoBehaviour {
     void Update()
     {
         // Escape, the Android back key, shows the same exit prompt as OnExitClick.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             //Show Exit Panel
             StartCoroutine(AdNetwork_Unity.ShowUnityVideo());

@@ -276,11 +276,14 @@ public class UINController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reloads the scene without clearing the GamePlayValues flags, unlike restart.
+	/// Reloads the scene after clearing the failed and paused flags, or their panels would open again
+	/// at once.
 	/// </summary>
 	public void OnRespawnClick()
 	{
 		isMessageShown = false;
+		GamePlayValues.isLevelFailed = false;
+		GamePlayValues.isGamePaused = false;
 
 		Time.timeScale = 1f;
 		gamePaused.SetActive(false);

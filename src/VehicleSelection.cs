@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Cycles through the showcased vehicles and gates the Next button by GameScore. Car 1 needs 3000
-/// and car 2 needs 6000. Unlocking only compares the score; nothing is deducted.
+/// and car 2 needs 6000; the others are free. Unlocking only compares the score; nothing is deducted.
 /// </summary>
 public class VehicleSelection : MonoBehaviour {
 	public GameObject[] GOList;
@@ -48,7 +48,7 @@ public class VehicleSelection : MonoBehaviour {
         scoreValue = PlayerPrefs.GetInt("GameScore");
         playerCoinText.text = string.Empty + scoreValue.ToString() + "$";
 
-        if (selected == 0)
+        if (selected == 0 || selected > 2)
         {
             btnNext.gameObject.SetActive(true);
             carCoinText.text = string.Empty;

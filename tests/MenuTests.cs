@@ -94,6 +94,9 @@ public class MenuTests : GameTest
 		Assert.Equal("Unlock this Car with 6,000$.", TextOf("CarPrice"));
 		Assert.False(Shown("Next"));
 		Assert.Equal("3000$", TextOf("PlayerCoins"));
+		selection.ShowNext();
+		Player.Frame();
+		Assert.True(Shown("Car3") && Shown("Next") && TextOf("CarPrice") == "");
 	}
 
 	[Fact]

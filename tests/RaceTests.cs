@@ -66,25 +66,27 @@ public class RaceTests : GameTest
 		Assert.Equal("300", TextOf("Score"));
 	}
 
-	/// <summary>A level whose two-star window is 0 : 30 to 0 : 40.</summary>
+	/// <summary>A level whose two-star window is 0 : 30 to 0 : 40; the time left counts as a whole.</summary>
 	[Theory]
-	[InlineData(20, 100, 1)]
-	[InlineData(35, 200, 2)]
-	public void FewerStarsGiveASmallerBonus(int secondsLeft, int bonus, int stars)
+	[InlineData(0, 20, 100, 1)]
+	[InlineData(0, 35, 200, 2)]
+	[InlineData(1, 10, 300, 3)]
+	public void StarsAndBonusFollowTheTimeLeft(int minutesLeft, int secondsLeft, int bonus, int stars)
 	{
 		PlayerPrefs.SetInt("GameScore", 1000);
 		Race(1).OnPanelCrossDown();
 		Player.Frame();
 		var timer = Script<TimeController>();
+		timer.threeStarMins = 0;
 		timer.threeStarSeconds = 40;
-		timer.minuites = 0;
+		timer.minuites = minutesLeft;
 		timer.secondsRemaining = secondsLeft;
 		GamePlayValues.islevelCompleted = true;
 		Player.Frame();
 		Assert.Equal((1000 + bonus).ToString(), TextOf("CompletedScore"));
 		Assert.Equal(Color.white, timer.star1.color);
 		Assert.Equal(stars < 2 ? Color.gray : Color.white, timer.star2.color);
-		Assert.Equal(Color.gray, timer.star3.color);
+		Assert.Equal(stars < 3 ? Color.gray : Color.white, timer.star3.color);
 	}
 
 	[Fact]
@@ -126,7 +128,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void RespawnKeepsTheRaceFlagsAndRestartClearsThem()
+	public void RespawnAndRestartLeaveTheFailedOrPausedRace()
 	{
 		var ui = Race(1);
 		ui.OnPanelCrossDown();
@@ -134,7 +136,14 @@ public class RaceTests : GameTest
 		Player.Frame();
 		ui.OnRespawnClick();
 		Player.Frame();
-		Assert.True(Shown("StatementPanel") && Shown("LevelFailed") && GamePlayValues.isLevelFailed);
+		Assert.True(Shown("StatementPanel") && !Shown("LevelFailed") && Time.timeScale == 1);
+		Script<UINController>().OnPauseClick();
+		Player.Frame();
+		Script<UINController>().OnRespawnClick();
+		Player.Frame();
+		Assert.True(!Shown("GamePaused") && Time.timeScale == 1);
+		GamePlayValues.isLevelFailed = true;
+		Player.Frame();
 		Script<UINController>().OnRestartClick();
 		Player.Frame();
 		Assert.True(!Shown("LevelFailed") && !GamePlayValues.isLevelFailed && Time.timeScale == 1);

@@ -57,7 +57,6 @@ namespace UnityEngine
 		internal static Vector2? touch;
 		public static int touchCount => touch.HasValue ? 1 : 0;
 		public static Touch GetTouch(int index) => new Touch { deltaPosition = touch.Value };
-		public static bool GetKey(KeyCode code) => key == code;
 		public static bool GetKeyDown(KeyCode code) => key == code;
 	}
 
