@@ -35,20 +35,22 @@ public class TimeController : MonoBehaviour
     {
         // The time left and the thresholds are compared as totals in seconds.
         float timeLeft = minuites * 60 + secondsRemaining;
-        if(GamePlayValues.islevelCompleted && timeLeft >= threeStarMins * 60 + threeStarSeconds)
+        float threeStarTime = threeStarMins * 60 + threeStarSeconds;
+        float twoStarTime = twoStarMins * 60 + twoStarSeconds;
+        if(GamePlayValues.islevelCompleted && timeLeft >= threeStarTime)
         {
             //three stars
             PlayerPrefs.SetInt("GameScore", scoreValue + 300);
             Debug.Log("3Stars   "+scoreValue);
         }
-        if (GamePlayValues.islevelCompleted && timeLeft >= twoStarMins * 60 + twoStarSeconds && timeLeft < threeStarMins * 60 + threeStarSeconds)
+        if (GamePlayValues.islevelCompleted && timeLeft >= twoStarTime && timeLeft < threeStarTime)
         {
             Debug.Log("2Stars");
             PlayerPrefs.SetInt("GameScore", scoreValue + 200);
             // Two stars grey out star3; one star greys out star2 and star3.
             star3.color = Color.gray;
         }
-        if (GamePlayValues.islevelCompleted && timeLeft <= twoStarMins * 60 + twoStarSeconds)
+        if (GamePlayValues.islevelCompleted && timeLeft <= twoStarTime)
         {
             PlayerPrefs.SetInt("GameScore", scoreValue + 100);
             Debug.Log("1 Star");
