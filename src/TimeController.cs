@@ -72,7 +72,7 @@ public class TimeController : MonoBehaviour
             this.timerText.gameObject.SetActive(false);
             isLvlfld = true;
         }
-        this.timerText.text =string.Empty+minuites+" : "+ string.Empty+secondsRemaining;
+        this.timerText.text =minuites+" : "+secondsRemaining;
     }
     void secondsTimeRemaining()
     {

@@ -46,7 +46,7 @@ public class VehicleSelection : MonoBehaviour {
         // Re-read every frame so that the price text and button follow changes made by ShowID.
         selected=PlayerPrefs.GetInt("CarNo");
         scoreValue = PlayerPrefs.GetInt("GameScore");
-        playerCoinText.text = string.Empty + scoreValue.ToString() + "$";
+        playerCoinText.text = scoreValue + "$";
 
         if (selected == 0 || selected > 2)
         {
