@@ -154,7 +154,7 @@ public static class Scenes
 				var levels = Add<UILevelSelection>("UILevelSelection");
 				levels.totalLevels = 10;
 				levels.levelsSelection = Make("Levels");
-				for (int n = 1; n <= 10; n++)
+				for (int n = 1; n <= levels.totalLevels; n++)
 				{
 					GameObject level = Make("Level" + n, levels.levelsSelection);
 					// Level 1 is authored without its lock.
